@@ -307,6 +307,7 @@ namespace PriteRia_LandEditer
           if (l.x_pos == aLand.x_pos && l.y_pos == aLand.y_pos)
           {
             add = false;
+            break;
           }
           else
           {
@@ -380,6 +381,7 @@ namespace PriteRia_LandEditer
             {
               // if the land tile is not a soil tile the tree no longer has valid soil and can't spread properly
               change = false;
+              break;
             }
             else
             {
@@ -396,6 +398,7 @@ namespace PriteRia_LandEditer
               {
                 // if the land tile is not a soil tile the tree no longer has valid soil and can't spread properly
                 change = false;
+                break;
               }
               else
               {
@@ -413,6 +416,7 @@ namespace PriteRia_LandEditer
             {
               // if the land tile is not a soil tile the tree no longer has valid soil and can't spread properly
               change = false;
+              break;
             }
             else
             {
@@ -429,6 +433,7 @@ namespace PriteRia_LandEditer
               {
                 // if the land tile is not a soil tile the tree no longer has valid soil and can't spread properly
                 change = false;
+                break;
               }
               else
               {
@@ -446,6 +451,7 @@ namespace PriteRia_LandEditer
             {
               // if the land tile is not a soil tile the tree no longer has valid soil and can't spread properly
               change = false;
+              break;
             }
             else
             {
@@ -462,6 +468,7 @@ namespace PriteRia_LandEditer
               {
                 // if the land tile is not a soil tile the tree no longer has valid soil and can't spread properly
                 change = false;
+                break;
               }
               else
               {

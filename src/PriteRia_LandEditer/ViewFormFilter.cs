@@ -229,15 +229,8 @@ namespace PriteRia_LandEditer
 
         private void pnlFilter_Paint(object sender, PaintEventArgs e)
         {
-            // All three layers are painted in this order, so each later layer covers the earlier
-            // ones cell by cell.
-            isDirt();
-            isSea();
-            isTree();
-            for (int i = 0; i < GridTotal; i += 2)
-            {
-                graphics.DrawLine(gridPen, gridPoints[i].X, gridPoints[i].Y, gridPoints[i + 1].X, gridPoints[i + 1].Y);
-            }
+            // A repaint draws the layer that the filter shows, as a new choice does.
+            RefreshView();
         }
 
         private void ViewFormFilter_Load(object sender, EventArgs e)

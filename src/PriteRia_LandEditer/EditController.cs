@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Xml.Serialization;
 
-namespace RentaNia
+namespace PriteRia_LandEditer
 {
     /// <summary>
     /// EditController keeps track of the editer views the program

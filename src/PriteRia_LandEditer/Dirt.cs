@@ -1,7 +1,8 @@
 using System;
+using System.Drawing;
 using System.Drawing.Imaging;
 
-namespace RentaNia
+namespace PriteRia_LandEditer
 {
     /// <summary>
     /// Serializable lets a saved level store each dirt piece by value, and the Land base type must
@@ -65,5 +66,12 @@ namespace RentaNia
         /// Getter and setter for Y
         /// </summary>
         public override int y_pos { get => y; set => y = value; }
+
+        /// <summary>
+        /// Dirt draws nothing itself, because the windows paint the cells from the model's grids
+        /// </summary>
+        public override void Display(Graphics g)
+        {
+        }
     }
 }
