@@ -29,7 +29,8 @@ namespace PriteRia_LandEditer.Tests
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             Directory.SetCurrentDirectory(dir);
-            // xunit resumes on the test's synchronization context, which no message loop pumps here.
+            // A form would install WinForms' synchronization context on this thread, and xunit would
+            // then wait to resume on it after the test, while no message loop runs here.
             WindowsFormsSynchronizationContext.AutoInstall = false;
             Start();
         }
