@@ -15,6 +15,8 @@ namespace PriteRia_LandEditer
     /***** Attributes *****/
     private ArrayList LandList;
     private EditController theController;
+    private ArrayList SaveList;
+    private object SaveLock = new object();
 
     public int Sections = 9;
     public int[] DirtGridValues;
@@ -55,6 +57,8 @@ namespace PriteRia_LandEditer
     {
       // Create new background worker to handle the saving proccess
       BackgroundWorker SaveWorker = new BackgroundWorker();
+      // Copy the list here, as the spreads go on changing it while the worker saves
+      SaveList = new ArrayList(LandList);
 
       // sets the new binary formatter
       SaveWorker.DoWork += (object o, DoWorkEventArgs args) =>
@@ -62,10 +66,13 @@ namespace PriteRia_LandEditer
           BackgroundWorker b = o as BackgroundWorker;
 
           BinaryFormatter formatter = new BinaryFormatter();
-          // Locate the save file's location
-          using (FileStream saveFile = File.OpenWrite("TileMap.dat"))
+          // Locate the save file's location; one save writes at a time, and always the newest copy
+          lock (SaveLock)
           {
-            formatter.Serialize(saveFile, LandList);
+            using (FileStream saveFile = File.OpenWrite("TileMap.dat"))
+            {
+              formatter.Serialize(saveFile, SaveList);
+            }
           }
         };
 
@@ -73,7 +80,7 @@ namespace PriteRia_LandEditer
       SaveWorker.RunWorkerCompleted += (object o, RunWorkerCompletedEventArgs args) =>
         {
           // write to debug info for error handling
-          Debug.WriteLine("finished saving");
+          Debug.WriteLine(args.Error == null ? "finished saving" : "saving failed: " + args.Error.Message);
         };
 
       SaveWorker.RunWorkerAsync();
@@ -86,6 +93,8 @@ namespace PriteRia_LandEditer
     public void LoadMap()
     {
       BinaryFormatter formatter = new BinaryFormatter();
+      // read back only the map's own types
+      formatter.Binder = new LandBinder();
       // opens the preset save file location to reload the list
       using (FileStream saveFile = File.OpenRead("TileMap.dat"))
       {
@@ -334,7 +343,7 @@ namespace PriteRia_LandEditer
         foreach (Land l in landList)
         {
           // check to make sure the land types are matching a tree type
-          if (l.x_pos == aLand.x_pos && l.y_pos == aLand.y_pos && l.type == "Tree")
+          if (l.x_pos == aLand.x_pos && l.y_pos == aLand.y_pos && l.type == "Forest")
           {
             // if the land tile already has a tree type, it can no longer change the code to be fect
             change = false;
@@ -353,10 +362,6 @@ namespace PriteRia_LandEditer
               change = false;
             }
           }
-        }
-        else // otherwise the spread will be valid
-        {
-          change = true;
         }
       }
       // if the land tiles are set to be tree types they must also check for the correct land type before being created
@@ -721,7 +726,7 @@ namespace PriteRia_LandEditer
           {
             if (inList[i].name == "Fresh")
             {
-              Land changed = new Water("Water", "Salt", inList[i].x_pos, inList[i].y_pos, Water.WaterType.Fresh);
+              Land changed = new Water("Water", "Salt", inList[i].x_pos, inList[i].y_pos, Water.WaterType.Salt);
               landList.Add(changed);
               UpdateLand();
               DeleteLand(i);
@@ -748,7 +753,7 @@ namespace PriteRia_LandEditer
           {
             if (inList[i].name == "Fresh")
             {
-              Land changed = new Water("Water", "Salt", inList[i].x_pos, inList[i].y_pos, Water.WaterType.Fresh);
+              Land changed = new Water("Water", "Salt", inList[i].x_pos, inList[i].y_pos, Water.WaterType.Salt);
               landList.Add(changed);
               UpdateLand();
               DeleteLand(i);
@@ -775,7 +780,7 @@ namespace PriteRia_LandEditer
           {
             if (inList[i].name == "Fresh")
             {
-              Land changed = new Water("Water", "Salt", inList[i].x_pos, inList[i].y_pos, Water.WaterType.Fresh);
+              Land changed = new Water("Water", "Salt", inList[i].x_pos, inList[i].y_pos, Water.WaterType.Salt);
               landList.Add(changed);
               UpdateLand();
               DeleteLand(i);
@@ -802,7 +807,7 @@ namespace PriteRia_LandEditer
           {
             if (inList[i].name == "Fresh")
             {
-              Land changed = new Water("Water", "Salt", inList[i].x_pos, inList[i].y_pos, Water.WaterType.Fresh);
+              Land changed = new Water("Water", "Salt", inList[i].x_pos, inList[i].y_pos, Water.WaterType.Salt);
               landList.Add(changed);
               UpdateLand();
               DeleteLand(i);

@@ -237,7 +237,8 @@ namespace PriteRia_LandEditer
         {
             // Sizes are taken at Load, so MyModel must be assigned before the form is shown.
             // Sections must not be zero, since it is used as a divisor.
-            GridTotal = (MyModel.Sections - 1) * (MyModel.Sections - 1);
+            // Two endpoints for each of the Sections - 1 inner lines across and down.
+            GridTotal = 4 * (MyModel.Sections - 1);
             gridPoints = new Point[GridTotal];
             SetGridPoints();
         }

@@ -56,10 +56,14 @@ namespace PriteRia_LandEditer
         private void btnAdd_Click(object sender, EventArgs e)
         {
             // The combo boxes show 1-based positions and the model stores 0-based ones, so "3"
-            // becomes 2. Convert.ToInt32 throws a FormatException on non-numeric text such as the
-            // initial "X Location" caption.
-            int x_pos = Convert.ToInt32(cbX.Text) - 1;
-            int y_pos = Convert.ToInt32(cbY.Text) - 1;
+            // becomes 2. Non-numeric text, such as the initial "X Location" caption, adds nothing.
+            int x_pos, y_pos;
+            if (!int.TryParse(cbX.Text, out x_pos) || !int.TryParse(cbY.Text, out y_pos))
+            {
+                return;
+            }
+            x_pos--;
+            y_pos--;
             Land land;
             // The two SelectedIndex values are positions, not names. They must follow the item
             // order in cbLandType (Dirt, Water, Forest) and the order that

@@ -289,10 +289,9 @@ namespace PriteRia_LandEditer
 
         private void ViewFormView_Load(object sender, EventArgs e)
         {
-            // GridTotal is sized as (Sections - 1) squared, which equals the 2 * (Sections - 1)
-            // endpoints needed for the inner lines only when Sections is 3. The grid loops read
-            // pairs of these points, so GridTotal must stay even.
-            GridTotal = (MyModel.Sections - 1) * (MyModel.Sections - 1);
+            // GridTotal holds two endpoints for each of the Sections - 1 inner lines across and
+            // down. The grid loops read pairs of these points, so GridTotal must stay even.
+            GridTotal = 4 * (MyModel.Sections - 1);
             gridPoints = new Point[GridTotal];
             // SetGridPoints divides by MyModel.Sections, so MyModel must be assigned before the
             // form loads. A Sections value of zero would throw here.

@@ -39,10 +39,11 @@ namespace PriteRia_LandEditer.Tests
         /// The start of Program.Main, with the windows placed side by side so that each can be read
         /// back from the screen.
         /// </summary>
-        void Start()
+        void Start(int sections = 9)
         {
             EditController controller = new EditController();
             model = new EditModel(controller);
+            model.Sections = sections;
             text = new ViewFormText();
             text.myModel = model;
             controller.AddView(text);
@@ -167,14 +168,21 @@ namespace PriteRia_LandEditer.Tests
         /// </summary>
         static Color ColorAt(Form form, string panel, int x, int y)
         {
-            Application.DoEvents();
             Control control = form.Controls[panel];
-            Point cell = control.PointToScreen(Middle(control, x, y));
+            return ColorAt(control, Middle(control, x, y));
+        }
+
+        /// <summary>
+        /// The colour on screen at a point of a control, in the control's coordinates.
+        /// </summary>
+        static Color ColorAt(Control control, Point point)
+        {
+            Application.DoEvents();
             using (Bitmap bitmap = new Bitmap(1, 1))
             {
                 using (Graphics g = Graphics.FromImage(bitmap))
                 {
-                    g.CopyFromScreen(cell, Point.Empty, new Size(1, 1));
+                    g.CopyFromScreen(control.PointToScreen(point), Point.Empty, new Size(1, 1));
                 }
                 return Color.FromArgb(bitmap.GetPixel(0, 0).ToArgb());
             }
@@ -213,6 +221,9 @@ namespace PriteRia_LandEditer.Tests
         [Fact]
         public void TextAddListsTheTileAndSpreadsIt()
         {
+            Click(text, "btnAdd");
+            Assert.Empty(Lines());
+
             Add("Soil", 1, 1);
             Assert.Equal(new[] { "Dirt, Soil = (1,1)" }, Lines());
             Assert.Equal(4, model.DirtGridValues[0]);
@@ -319,6 +330,19 @@ namespace PriteRia_LandEditer.Tests
         }
 
         [Fact]
+        public void GridLinesDivideBothPanelsIntoTheModelsSections()
+        {
+            Dispose();
+            Start(4);
+            model.UpdateViews();
+            foreach (Control panel in new[] { grid.Controls["pnlView"], filter.Controls["pnlFilter"] })
+            {
+                int cell = panel.Width / 4;
+                AssertColor(Color.Black, ColorAt(panel, new Point(3 * cell, cell / 2)));
+            }
+        }
+
+        [Fact]
         public void FilterShowsOnlyTheChosenLayerAlsoAfterARepaint()
         {
             Add("Desert", 1, 1);
@@ -360,10 +384,12 @@ namespace PriteRia_LandEditer.Tests
         [InlineData("Oak", "Beach", false)]
         [InlineData("Oak", "Grass", true)]
         [InlineData("Oak", "Soil", true)]
-        public void TreeGrowsOnlyOnItsOwnGroundOrSoil(string tree, string ground, bool accepted)
+        [InlineData("Desert", "Oak", false)]
+        [InlineData("Desert", "Salt", true)]
+        public void ChangeKeepsTreesOnTheirOwnGroundOrSoil(string changed, string ground, bool accepted)
         {
             Lay(ground + " 5 5, Salt 7 7");
-            Assert.Equal(accepted, model.CanChange(Tile(tree, 5, 5)));
+            Assert.Equal(accepted, model.CanChange(Tile(changed, 5, 5)));
         }
 
         [Fact]
